@@ -95,7 +95,7 @@ public partial class manage_Flex_AddItempage : CustomerPageAction
             U_PageUrl2.Text = u_pageurls[1];
             U_PClass.SelectedValue = u_pclass.ToString();
             U_Tid.SelectedValue = u_tid.ToString();
-            // The id goes into a hidden field that is posted back as "pageid" and decides update
+            // The id goes into a hidden field that is posted back under its own name and decides update
             // versus insert.
             pageid_Hid.Value = id.ToString();
         }
@@ -110,9 +110,9 @@ public partial class manage_Flex_AddItempage : CustomerPageAction
         ml.U_Tid = DataConverter.CLng(U_Tid.SelectedValue);
         // An empty pageid means a new page.
         string pageid = "";
-        if (Request.Form["pageid"] != null)
+        if (Request.Form[pageid_Hid.UniqueID] != null)
         {
-            pageid = Request.Form["pageid"];
+            pageid = Request.Form[pageid_Hid.UniqueID];
         }
         string xml = "";
         if (pageid != "")
