@@ -5,7 +5,7 @@ T=$(mktemp -d); cp -r src "$T"; rm -f "$T"/src/App_Data/*.db
 ./start.sh "$T/src" > "$T/log" 2>&1 & SITE=$!
 trap 'kill $SITE; rm -rf "$T"' EXIT
 B=http://127.0.0.1:8080/manage; F=$B/Flex; C=ctl00\$Content\$; pass=0; fail=0
-until curl -sf -o /dev/null $B/Login.aspx; do sleep 1; done
+for i in {1..60}; do curl -sf -o /dev/null $B/Login.aspx && break; sleep 1; done
 sqlite3 "$T/src/App_Data/evretix.db" "insert into ZL_MuProduct values (1,'Album',5,2,1),(2,'Cup',9,2,1);
 insert into ZL_MuClass values (1,'Wedding',1),(2,'Baby',3);
 insert into ZL_MuTemp values (1,'Gold',2,1,2,'','a.jpg|b.jpg'),(2,'Plain',1,2,1,'','c.jpg');"
