@@ -80,11 +80,10 @@ namespace EvreTix.BLL
         {
             return DBHelper.Select("ZL_MuPage", where, fields, order);
         }
-        public bool UpdateByID(M_MuPage page)
+        public void UpdateByID(M_MuPage page)
         {
             DBHelper.Query("update ZL_MuPage set U_Class=@0,U_Pagenum=@1,U_PageUrl=@2,U_PClass=@3,U_Tid=@4,U_Xml=@5 where U_PageID=@6",
                 page.U_Class, page.U_Pagenum, page.U_PageUrl, page.U_PClass, page.U_Tid, page.U_Xml, page.U_PageID);
-            return true;
         }
         /// <summary>
         /// Adds the page and gives its new id.
