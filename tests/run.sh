@@ -20,7 +20,6 @@ post() {
   for f in "${@:2}"; do args+=(--data-urlencode "$f"); done
   get -D - "${args[@]}" "$1"
 }
-check() { if [[ $2 =~ $3 ]]; then ((pass++)); else ((fail++)); echo "FAIL: $1"; fi; }
 ok() { if [ $? = 0 ]; then ((pass++)); else ((fail++)); echo "FAIL: $1"; fi; }
 
 L="$B/Login.aspx?ReturnUrl=%2fmanage%2fFlex%2fspan.aspx%3fid%3d1"
