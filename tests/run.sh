@@ -39,6 +39,8 @@ db "insert into ZL_MuPage values (7,1,4,'x|y',1,1,'<x/>')"
 [[ $(post "$F/AddItempage.aspx?ID=1&editid=7" ${C}U_Tid=1 ${C}U_Class=1 ${C}U_PClass=1 ${C}U_Pagenum=4 ${C}U_PageUrl=x ${C}U_PageUrl2=z ${C}pageid_Hid=7 ${C}EBtnSubmit=x) =~ "Location: /manage/Flex/AddModelxml.aspx?id=7" ]] &&
 [ "$(db 'select * from ZL_MuPage')" = "7|1|4|x|z|1|1|<x/>
 8|2|5|first|second|1|1|" ]; ok "AddItempage.aspx edits a page"
+db "insert into ZL_MuPage values (9,1,4,'solo',1,1,'')"
+[[ $(get "$F/AddItempage.aspx?ID=1&editid=9") =~ 'value="solo" name="ctl00$Content$U_PageUrl"' ]]; ok "AddItempage.aspx opens a page stored with one picture"
 r=$(post "$F/AddItempage.aspx?ID=1" __EVENTTARGET=${C}U_Tid ${C}U_Tid=2 ${C}U_Class=2 ${C}U_PClass=1)
 [[ $r =~ 'selected="selected" value="1">Wedding' && $r =~ 'selected="selected" value="2">Cup' ]]; ok "choosing a template selects its class and product"
 

@@ -87,12 +87,12 @@ public partial class manage_Flex_AddItempage : CustomerPageAction
             int u_tid = page.U_Tid;
             string u_xml = page.U_Xml;
             // U_PageUrl stores two images as "first|second"; a value without '|' leaves only one
-            // part.
+            // part, and the second box empty.
             string[] u_pageurls = u_pageurl.Split('|');
             U_Class.SelectedValue = u_class.ToString();
             U_Pagenum.Text = u_pagenum.ToString();
             U_PageUrl.Text = u_pageurls[0];
-            U_PageUrl2.Text = u_pageurls[1];
+            U_PageUrl2.Text = u_pageurls.Length > 1 ? u_pageurls[1] : "";
             U_PClass.SelectedValue = u_pclass.ToString();
             U_Tid.SelectedValue = u_tid.ToString();
             // The id goes into a hidden field that is posted back under its own name and decides update
