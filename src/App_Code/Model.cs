@@ -5,7 +5,6 @@ namespace EvreTix.Model
     {
         public int Mu_PClass { get; set; }
         public int Mu_Class { get; set; }
-        public string Mu_Guige { get; set; } = "";
         public string Mu_BackImg { get; set; } = "";
     }
     public class M_MuPage

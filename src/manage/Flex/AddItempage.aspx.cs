@@ -80,12 +80,10 @@ public partial class manage_Flex_AddItempage : CustomerPageAction
             //编辑页面
             M_MuPage page = pll.GetSelect(id);
             int u_class = page.U_Class;
-            int u_pageid = page.U_PageID;
             int u_pagenum = page.U_Pagenum;
             string u_pageurl = page.U_PageUrl;
             int u_pclass = page.U_PClass;
             int u_tid = page.U_Tid;
-            string u_xml = page.U_Xml;
             // U_PageUrl stores two images as "first|second"; a value without '|' leaves only one
             // part, and the second box empty.
             string[] u_pageurls = u_pageurl.Split('|');

@@ -25,7 +25,6 @@ public partial class manage_Flex_editpic : CustomerPageAction
     {
         int ID = DataConverter.CLng(Request.QueryString["id"]);
         M_MuTemp issell = tll.GetSelect(ID);
-        int modname = issell.Mu_PClass; //调用的产品ID
         Response.Write("<script>window.close();</script>");
     }
     /// <summary>
@@ -38,7 +37,6 @@ public partial class manage_Flex_editpic : CustomerPageAction
         // editid is passed through as a string and names the area in the opener's mapIframe.
         string editid = Request.QueryString["editid"];
         M_MuTemp issell = tll.GetSelect(ID);
-        int prodid = issell.Mu_PClass;//调用的产品ID
         B_MuPic bpa = new B_MuPic();
         M_MuPic mupa = new M_MuPic();
         mupa.p_pic1 = Mu_BackImg1.Text;

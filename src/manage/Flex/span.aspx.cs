@@ -26,7 +26,6 @@ public partial class manage_Flex_span : CustomerPageAction
         {
             int ID = DataConverter.CLng(base.Request.QueryString["id"]);
             M_MuTemp issell = tll.GetSelect(ID);
-            string page_num = issell.Mu_Guige;
             string pic = issell.Mu_BackImg;
             // Mu_BackImg holds several paths joined by '|'; only the second is shown, so a value
             // with no '|' leaves the image empty.
