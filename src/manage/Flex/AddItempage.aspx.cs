@@ -112,17 +112,15 @@ public partial class manage_Flex_AddItempage : CustomerPageAction
         {
             pageid = Request.Form[pageid_Hid.UniqueID];
         }
-        string xml = "";
         if (pageid != "")
         {
             M_MuPage pl = pll.GetSelect(EvreTix.Common.DataConverter.CLng(pageid));
             // The existing layout XML is copied over so the update does not clear it.
-            xml = pl.U_Xml;
-            ml.U_Xml = xml;
+            ml.U_Xml = pl.U_Xml;
             ml.U_PageID = DataConverter.CLng(pageid);
             pll.UpdateByID(ml);
             // Either way, the layout editor opens next for the saved page.
-            Response.Redirect("AddModelxml.aspx?id=" + pageid.ToString());
+            Response.Redirect("AddModelxml.aspx?id=" + pageid);
         }
         else
         {
@@ -139,9 +137,8 @@ public partial class manage_Flex_AddItempage : CustomerPageAction
         if (tempid > 0)
         {
             M_MuTemp issell = tll.GetSelect(tempid);
-            int pclass = issell.Mu_PClass;
             U_Class.SelectedValue = issell.Mu_Class.ToString();
-            U_PClass.SelectedValue = pclass.ToString();
+            U_PClass.SelectedValue = issell.Mu_PClass.ToString();
         }
     }
     protected void U_PClass_SelectedIndexChanged(object sender, EventArgs e)
