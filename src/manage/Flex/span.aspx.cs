@@ -22,9 +22,9 @@ public partial class manage_Flex_span : CustomerPageAction
         B_Admin badmin = new B_Admin();
         badmin.CheckIsLogin();
         // Without an id the page renders with no image set.
-        if (base.Request.QueryString["id"] != null)
+        if (Request.QueryString["id"] != null)
         {
-            int ID = DataConverter.CLng(base.Request.QueryString["id"]);
+            int ID = DataConverter.CLng(Request.QueryString["id"]);
             M_MuTemp issell = tll.GetSelect(ID);
             string pic = issell.Mu_BackImg;
             // Mu_BackImg holds several paths joined by '|'; only the second is shown, so a value
